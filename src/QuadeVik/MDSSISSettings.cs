@@ -901,10 +901,8 @@ namespace QuadeVik
             try
             {
                 XmlElement element = (XmlElement)section_.GetElementsByTagName("GlobalSettings")[0];
-                // The bool is read through the enum overload with typeof(Boolean); Enum.Parse
-                // throws for that type, so the stored default is returned and the saved value is
-                // not applied.
-                RegularExpressionIgnoreCase = GetXmlProperty(element, "IgnoreCase", typeof(Boolean), RegularExpressionIgnoreCase ? 1 : 0) != 0;
+                // A missing or unreadable value keeps the current setting.
+                RegularExpressionIgnoreCase = GetXmlProperty(element, "IgnoreCase", RegularExpressionIgnoreCase);
             }
             catch
             {

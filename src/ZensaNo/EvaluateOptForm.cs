@@ -9,6 +9,7 @@ namespace ZensaNo
     public partial class EvaluateOptForm : QuadeVik.MDForm
     {
         private enum eEvalStatus { AllGood, Warning, BadMatchcode };
+        private enum eIssue { UsedInAll, FuzzyProp, SwapMatch, BlankMatch, AdvType };
 
         public EvaluateOptForm(List<string> compListStatus)
         {
