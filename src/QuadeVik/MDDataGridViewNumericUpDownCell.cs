@@ -38,6 +38,15 @@ namespace QuadeVik
             control.Value = Math.Max(Minimum, Math.Min(Maximum, value));
         }
 
+        /// <summary>
+        /// Setting the value that the cell already holds changes nothing, so it raises no
+        /// CellValueChanged (Mono's grid compares boxed values by reference).
+        /// </summary>
+        protected override bool SetValue(int rowIndex_, object value_)
+        {
+            return Equals(GetValue(rowIndex_), value_) || base.SetValue(rowIndex_, value_);
+        }
+
         public override object Clone()
         {
             MDDataGridViewNumericUpDownCell cell = (MDDataGridViewNumericUpDownCell)base.Clone();
