@@ -25,8 +25,10 @@ namespace QuadeVik
 
         public override void InitializeEditingControl(int rowIndex_, object initialFormattedValue_, DataGridViewCellStyle cellStyle_)
         {
-            base.InitializeEditingControl(rowIndex_, initialFormattedValue_, cellStyle_);
-            NumericUpDown control = (NumericUpDown)DataGridView.EditingControl;
+            // The text box cell's own initialization is left out: under Mono it puts a text box in
+            // place of this cell's editing control.
+            MDDataGridViewNumericUpDownEditingControl control = (MDDataGridViewNumericUpDownEditingControl)DataGridView.EditingControl;
+            control.ApplyCellStyleToEditingControl(cellStyle_);
             control.DecimalPlaces = DecimalPlaces;
             control.Minimum = Minimum;
             control.Maximum = Maximum;

@@ -18,17 +18,6 @@ namespace MatchcodeEditor.Tests
     /// </summary>
     static class Ui
     {
-        public static readonly string BrowserLog = Path.Combine(Path.GetTempPath(), "mc-tests-browser-" + Environment.UserName + ".log");
-
-        static Ui()
-        {
-            // A stand-in browser on PATH records the addresses that the program opens.
-            string bin = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "mc-tests-bin")).FullName;
-            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + BrowserLog + "'\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
-        }
-
         /// <summary>A data folder holding a copy of the shipped matchcode database.</summary>
         public static string NewDataFolder()
         {
@@ -77,6 +66,19 @@ namespace MatchcodeEditor.Tests
             return target_.GetType().GetMethod(method_, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target_, args_);
         }
 
+        /// <summary>Raises a control's event through its protected On... method.</summary>
+        public static void Raise(Control control_, string onEvent_, EventArgs args_)
+        {
+            Type type = control_.GetType();
+            MethodInfo method = null;
+            while (method == null)
+            {
+                method = type.GetMethod(onEvent_, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, new[] { args_.GetType() }, null);
+                type = type.BaseType;
+            }
+            method.Invoke(control_, new object[] { args_ });
+        }
+
         public static object Field(object target_, string field_, Type type_ = null)
         {
             return (type_ ?? target_.GetType()).GetField(field_, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target_);
@@ -98,8 +100,10 @@ namespace MatchcodeEditor.Tests
                 if (queue.Count == 0 || top == null || top == last || !queue.Peek().Item1(top))
                     return;
                 last = top;
-                Pump(50);
-                queue.Dequeue().Item2(top);
+                Action<Form> act = queue.Dequeue().Item2;
+                // Acted on from the dialog's own message loop, so that the timer goes on ticking
+                // for the dialogs that this act opens.
+                top.BeginInvoke(new Action(() => act(top)));
             };
             timer.Start();
             try
