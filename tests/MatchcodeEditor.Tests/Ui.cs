@@ -103,7 +103,13 @@ namespace MatchcodeEditor.Tests
                 Action<Form> act = queue.Dequeue().Item2;
                 // Acted on from the dialog's own message loop, so that the timer goes on ticking
                 // for the dialogs that this act opens.
-                top.BeginInvoke(new Action(() => act(top)));
+                top.BeginInvoke(new Action(() =>
+                {
+                    // Under Xvfb no window manager activates a new window: raise it as one would.
+                    Raise(top, "OnActivated", EventArgs.Empty);
+                    Pump(50);
+                    act(top);
+                }));
             };
             timer.Start();
             try
