@@ -267,9 +267,9 @@ namespace MatchcodeEditor.Tests
         [Fact]
         public void L4_EncryptionRoundTrips()
         {
-            string secret = MDEncryption.EncryptString("pässword");
-            Assert.NotEqual("pässword", secret);
-            Assert.Equal("pässword", MDEncryption.DecryptString(secret));
+            string secret = MDEncryption.EncryptString("p\u00e4ssword");
+            Assert.NotEqual("p\u00e4ssword", secret);
+            Assert.Equal("p\u00e4ssword", MDEncryption.DecryptString(secret));
             Assert.Equal("", MDEncryption.DecryptString("not base64!"));
         }
 
