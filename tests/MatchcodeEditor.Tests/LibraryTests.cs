@@ -28,7 +28,7 @@ namespace MatchcodeEditor.Tests
                 Controls.Add(Box);
             }
 
-            public MDBalloonTip Shown { get { return Balloon; } }
+            public MDBalloonTip CurrentBalloon { get { return Balloon; } }
 
             public void Populate(ComboBox comboBox_)
             {
@@ -149,14 +149,14 @@ namespace MatchcodeEditor.Tests
                 form.Show();
                 form.ShowBalloon(form.Box, "Title", "Text");
                 Ui.Pump();
-                Assert.Equal("Title", form.Shown.Title);
-                Assert.NotNull(Ui.Field(form.Shown, "Tip"));
+                Assert.Equal("Title", form.CurrentBalloon.Title);
+                Assert.NotNull(Ui.Field(form.CurrentBalloon, "Tip"));
                 form.Box.Left += 10;
-                Assert.Null(form.Shown);
+                Assert.Null(form.CurrentBalloon);
 
                 form.ShowBalloon(form.Box, "Title", "Text");
                 Ui.Raise(form.Box, "OnMouseLeave", EventArgs.Empty);
-                Assert.Null(form.Shown);
+                Assert.Null(form.CurrentBalloon);
             }
         }
 
