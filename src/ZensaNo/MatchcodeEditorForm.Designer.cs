@@ -254,8 +254,12 @@ namespace ZensaNo
             {
                 System.IO.File.Copy(srcFilePath, tmpFilePath, true);
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                MDMessageBox.Show(string.Format("Unable to copy the {0} database {1} for editing.\n\n{2}", MATCHCODE, MCFILE_NAME, e.Message), string.Format("Cannot Copy {0} Database", MATCHCODE), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                DialogResult = DialogResult.Cancel;
+                Close();
+                return;
             }
             //
             //	Semaphore MC directory for use
@@ -405,7 +409,7 @@ namespace ZensaNo
                 if (!AllowGlobal || ((enums.GetComponentCountryTypeFromEnum(tmpType) & country) != 0))
                     ((DataGridViewComboBoxCell)tmpRow.Cells[iCol]).Items.Add(enums.GetComponentDescriptionFromEnum(tmpType));
             }
-            tmpRow.Cells[iCol].Value = (component_ != null ? component_.GetComponentDescription(0) : EMPTY_COMBINATION);
+            tmpRow.Cells[iCol].Value = (component_ != null ? component_.GetComponentDescription(0) : EMPTY_COMPONENT);
             tmpRow.Cells[iCol].ReadOnly = (component_ != null ? component_.CanChangeComponentType() == 0 : false);
             //
             //	Label
@@ -624,7 +628,7 @@ namespace ZensaNo
                     ((DataGridViewComboBoxCell)dgMatchcode.Rows[pos_].Cells[(int)eComponentGridColumns.Fuzzy]).Items.Add(tmpComp.GetFuzzyDescriptionFromEnum(tmpType));
             }
             ((DataGridViewComboBoxCell)dgMatchcode.Rows[pos_].Cells[(int)eComponentGridColumns.Fuzzy]).Value = tmpComp.GetFuzzyDescription(0);
-            if (iNumWarnings > 0 && Matchcode.GetMatchcodeItemCount() > pos_ + 1)
+            if (iNumWarnings > 0 && Matchcode.GetMatchcodeItemCount() > pos_)
             {
                 strMessage = strMessage.Substring(0, strMessage.Length - 2);    // Chop off cr's from end
                 DisplayBalloon(pos_, eRedLine, "Warning: Invalid Component Setting", strMessage);
@@ -669,6 +673,7 @@ namespace ZensaNo
             {
                 tmpMC = matchcode_.GetMatchcodeItem(i);
                 mcmax |= (int)tmpMC.GetCombination();
+                tmpMC.Dispose();
             }
             if (mcmax == 0)
             {
@@ -919,6 +924,7 @@ namespace ZensaNo
                     BuildingGrid = false;
                 }
             }
+            tmpMCList.Dispose();
         }
 
         private void bnMCRemove_Click(object sender, EventArgs e)
@@ -1001,6 +1007,7 @@ namespace ZensaNo
                     PopulateMatchcodeList(newMC);
                 }
             }
+            tmpMCList.Dispose();
         }
 
         private void bnMCRename_Click(object sender, EventArgs e)
@@ -1014,7 +1021,7 @@ namespace ZensaNo
             {
                 for (int i = 0; i < tmpMCList.GetMatchcodeCount(); ++i)
                     tmpList.Add(tmpMCList.GetMatchcodeName(i));
-                tmpForm = new MatchcodeNameForm(MatchcodeNameForm.eNameMode.CopyMatchcode, cbMatchcode.Text, tmpList, AllowGlobal);
+                tmpForm = new MatchcodeNameForm(MatchcodeNameForm.eNameMode.RenameMatchcode, cbMatchcode.Text, tmpList, AllowGlobal);
                 if (tmpForm.ShowDialog() == DialogResult.OK)
                 {
                     string newMC = tmpForm.GetMatchcodeName();
@@ -1026,6 +1033,7 @@ namespace ZensaNo
                     PopulateMatchcodeList(newMC);
                 }
             }
+            tmpMCList.Dispose();
         }
 
         private void bnSwap_Click(object sender_, EventArgs e_)

@@ -29,7 +29,7 @@ namespace ZensaNo
             InitializeComponent();
 
             this.Text = String.Format("{0} Name", "Matchcode");
-            if (mode_ == eNameMode.NewMatchcode || mode_ == eNameMode.RenameMatchcode) {
+            if (mode_ == eNameMode.NewMatchcode || mode_ == eNameMode.CopyMatchcode) {
                 stName.Text = String.Format("Name of new {0}:", "Matchcode");
             }
             else {

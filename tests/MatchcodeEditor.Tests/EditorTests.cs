@@ -101,7 +101,7 @@ namespace MatchcodeEditor.Tests
                 Assert.True(File.Exists(Path.Combine(TempFolder(settings), "MCEditor.lck")));
                 Assert.Equal(5, Listed(form, "cbMatchcode").Length);
                 Assert.Equal("Address, Last Name", Ui.Get<ComboBox>(form, "cbMatchcode").Text);
-                Assert.Equal(new[] { "ZIP5", "Last Name", "Street Number", "Street Name", "*" }, Column(form, DataType));
+                Assert.Equal(new[] { "ZIP5", "Last Name", "Street Number", "Street Name", "[Select Data Type]" }, Column(form, DataType));
                 Assert.Equal("Matches people with the same last name at the same street address.", Ui.Get<TextBox>(form, "edMCDesc").Text);
                 Assert.Equal(2, Ui.Get<NumericUpDown>(form, "edNGram").Value);
                 Assert.Equal(new[] { "1: ZIP5 + Last Name + Street Number + Street Name" }, Listed(form, "lbRules"));
@@ -175,6 +175,14 @@ namespace MatchcodeEditor.Tests
                 Assert.Equal(DialogResult.Cancel, form.DialogResult);
                 Assert.False(form.Visible);
             }
+            // A copy of the database that can't be written over is not edited in its place.
+            using (new FileStream(Path.Combine(TempFolder(settings), "mdMatchUp.mc"), FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+            {
+                MatchcodeEditorForm form = new MatchcodeEditorForm(settings, "");
+                Ui.Answer(() => { form.Show(); Ui.Pump(); }, Ui.Box("Cannot Copy Matchcode Database", "OK"));
+                Assert.Equal(DialogResult.Cancel, form.DialogResult);
+                Assert.False(form.Visible);
+            }
         }
 
         [Fact]
@@ -186,7 +194,7 @@ namespace MatchcodeEditor.Tests
                 Set(form, 0, Rule1, false);
                 Assert.Empty(Listed(form, "lbRules"));
                 Ui.Answer(() => Ui.Get<ComboBox>(form, "cbMatchcode").SelectedIndex = 0, Ui.Box("Invalid Matchcode", "OK"));
-                Assert.Equal(new[] { "ZIP5", "Street Number", "Street Name", "*" }, Column(form, DataType));
+                Assert.Equal(new[] { "ZIP5", "Street Number", "Street Name", "[Select Data Type]" }, Column(form, DataType));
                 Assert.Equal(0, (int)Saved(TempFolder(settings), "General (40)").GetMatchcodeItem(1).GetCombination());
             }
         }
@@ -206,7 +214,7 @@ namespace MatchcodeEditor.Tests
                     Ui.When(f => f is MatchcodeNameForm, f => name(f, " Home ")));
                 Assert.Equal("Home", Ui.Get<ComboBox>(form, "cbMatchcode").Text);
                 Assert.Contains("Home", Listed(form, "cbMatchcode"));
-                Assert.Equal(new[] { "*" }, Column(form, DataType));
+                Assert.Equal(new[] { "[Select Data Type]" }, Column(form, DataType));
                 Assert.NotNull(Saved(TempFolder(settings), "Home"));
             }
         }
@@ -232,15 +240,17 @@ namespace MatchcodeEditor.Tests
             MatchUPSettings settings = Ui.Settings(Version.Full);
             using (MatchcodeEditorForm form = Open(settings, PERSON))
             {
-                string offered = null;
+                string offered = null, prompt = null;
                 Ui.Answer(() => Ui.Click(form, "bnMCCopy"), Ui.When(f => f is MatchcodeNameForm, f =>
                 {
                     offered = Ui.Get<TextBox>(f, "edName").Text;
+                    prompt = Ui.Get<Label>(f, "stName").Text;
                     Ui.Click(f, "cmdOk");
                 }));
                 Assert.Equal("Copy of " + PERSON, offered);
+                Assert.Equal("Name of new Matchcode:", prompt);
                 Assert.Equal(offered, Ui.Get<ComboBox>(form, "cbMatchcode").Text);
-                Assert.Equal(new[] { "ZIP5", "Last Name", "First Name", "Street Number", "Street Name", "*" }, Column(form, DataType));
+                Assert.Equal(new[] { "ZIP5", "Last Name", "First Name", "Street Number", "Street Name", "[Select Data Type]" }, Column(form, DataType));
                 Assert.Equal(2, Listed(form, "lbRules").Length);
                 Assert.Equal(5, Saved(TempFolder(settings), offered).GetMatchcodeItemCount());
             }
@@ -252,11 +262,14 @@ namespace MatchcodeEditor.Tests
             MatchUPSettings settings = Ui.Settings(Version.Full);
             using (MatchcodeEditorForm form = Open(settings, ADDRESS))
             {
+                string prompt = null;
                 Ui.Answer(() => Ui.Click(form, "bnMCRename"), Ui.When(f => f is MatchcodeNameForm, f =>
                 {
+                    prompt = Ui.Get<Label>(f, "stName").Text;
                     Ui.Get<TextBox>(f, "edName").Text = "Street Address";
                     Ui.Click(f, "cmdOk");
                 }));
+                Assert.Equal("Rename \"" + ADDRESS + "\" to:", prompt);
                 Assert.Equal("Street Address", Ui.Get<ComboBox>(form, "cbMatchcode").Text);
                 Assert.DoesNotContain(ADDRESS, Listed(form, "cbMatchcode"));
                 Assert.Null(Saved(TempFolder(settings), ADDRESS));
@@ -271,12 +284,12 @@ namespace MatchcodeEditor.Tests
             using (MatchcodeEditorForm form = OpenFull(ADDRESS))
             {
                 Set(form, 3, DataType, "City");
-                Assert.Equal(new[] { "ZIP5", "Street Number", "Street Name", "City", "*" }, Column(form, DataType));
+                Assert.Equal(new[] { "ZIP5", "Street Number", "Street Name", "City", "[Select Data Type]" }, Column(form, DataType));
                 Assert.Equal("[Remove Component]", ((DataGridViewComboBoxCell)Grid(form).Rows[3].Cells[DataType]).Items[0]);
                 Assert.Equal(mdMatchcodeComponent.MatchcodeComponentType.City, Component(form, 4).GetComponentType());
 
                 Set(form, 1, DataType, "[Remove Component]");
-                Assert.Equal(new[] { "ZIP5", "Street Name", "City", "*" }, Column(form, DataType));
+                Assert.Equal(new[] { "ZIP5", "Street Name", "City", "[Select Data Type]" }, Column(form, DataType));
                 Assert.Equal(3, ((mdMatchcode)Ui.Field(form, "Matchcode")).GetMatchcodeItemCount());
                 Assert.Equal(mdMatchcodeComponent.MatchcodeComponentType.StreetName, Component(form, 2).GetComponentType());
             }
@@ -469,7 +482,7 @@ namespace MatchcodeEditor.Tests
                 Ui.Raise(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X + 5, from.Y + 5, 0));
                 System.Drawing.Point drop = grid.PointToScreen(new System.Drawing.Point(to.X + 5, to.Y + 5));
                 Ui.Raise(grid, "OnDragDrop", new DragEventArgs(new DataObject(grid.Rows[0]), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move));
-                Assert.Equal(new[] { "Street Number", "ZIP5", "Street Name", "*" }, Column(form, DataType));
+                Assert.Equal(new[] { "Street Number", "ZIP5", "Street Name", "[Select Data Type]" }, Column(form, DataType));
                 Assert.Equal(mdMatchcodeComponent.MatchcodeComponentType.Zip5, Component(form, 2).GetComponentType());
             }
         }
