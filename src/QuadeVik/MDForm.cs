@@ -66,6 +66,7 @@ namespace QuadeVik
 			// measured clockwise from the x-axis.
 			LinearGradientBrush gradientBrush = new LinearGradientBrush(paintArea, GradientColor1, GradientColor2, GradientAngle); 
 			paintEvent_.Graphics.FillRectangle(gradientBrush, paintArea); 
+			gradientBrush.Dispose();
 		}
 
 		private void InitializeComponent()
@@ -114,7 +115,11 @@ namespace QuadeVik
 		{
 			try
 			{
-				// A new balloon replaces the field without disposing any previous one.
+				// A new balloon replaces the previous one, which is closed first.
+				if (Balloon != null)
+				{
+					Balloon.Dispose();
+				}
 				Balloon = new MDBalloonTip();
 				Balloon.Parent = control_;
 				Balloon.Align = BalloolAlign;
@@ -123,14 +128,14 @@ namespace QuadeVik
 				Balloon.Text = message_;
 				Balloon.Show();
 
-				// Add event handlers to close tip
-				if (BalloonEventHandlerAdded == false)
-				{
-					BalloonEventHandlerAdded = true;
-					control_.Move += new System.EventHandler(this.OnCloseBalloonTip);
-					control_.LostFocus += new System.EventHandler(this.OnCloseBalloonTip);
-					control_.MouseLeave += new System.EventHandler(this.OnCloseBalloonTip);
-				}
+				// Add event handlers to close tip to each control once: any added before are removed
+				BalloonEventHandlerAdded = true;
+				control_.Move -= new System.EventHandler(this.OnCloseBalloonTip);
+				control_.Move += new System.EventHandler(this.OnCloseBalloonTip);
+				control_.LostFocus -= new System.EventHandler(this.OnCloseBalloonTip);
+				control_.LostFocus += new System.EventHandler(this.OnCloseBalloonTip);
+				control_.MouseLeave -= new System.EventHandler(this.OnCloseBalloonTip);
+				control_.MouseLeave += new System.EventHandler(this.OnCloseBalloonTip);
 			}
 			catch
 			{
@@ -162,6 +167,7 @@ namespace QuadeVik
 			else if (ControlBalloon != null)
 			{
 				ControlBalloon.Dispose();
+				ControlBalloon = null;
 			}
 
 			// Find the index of the balloon

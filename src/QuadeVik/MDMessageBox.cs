@@ -144,7 +144,9 @@ namespace QuadeVik
             // The appended text makes the measured width a little wider than the message itself,
             // so the label gets spare room. Text longer than maxWidth_ wraps, and the returned
             // height grows to fit it.
-            SizeF sizeF = CreateGraphics().MeasureString(str_ + " pad", SystemFonts.DialogFont, maxWidth_);
+            Graphics graphics = CreateGraphics();
+            SizeF sizeF = graphics.MeasureString(str_ + " pad", SystemFonts.DialogFont, maxWidth_);
+            graphics.Dispose();
             return new Size((int)Math.Ceiling(sizeF.Width), (int)Math.Ceiling(sizeF.Height));
         }
 
@@ -243,15 +245,17 @@ namespace QuadeVik
         }
 
         /// <summary>
-        /// Each overload creates a new box and shows it modally. A box is never reused between
-        /// calls.
+        /// Each overload creates a new box, shows it modally and disposes of it. A box is never
+        /// reused between calls.
         /// </summary>
         public static DialogResult Show(string text_)
         {
             MDMessageBox box = new MDMessageBox();
             box.stMessage.Text = text_;
             box.SetButtons(MessageBoxButtons.OK, false);
-            return box.ShowDialog();
+            DialogResult result = box.ShowDialog();
+            box.Dispose();
+            return result;
         }
 
         public static DialogResult Show(string text_, string caption_)
@@ -260,7 +264,9 @@ namespace QuadeVik
             box.stMessage.Text = text_;
             box.Text = caption_;
             box.SetButtons(MessageBoxButtons.OK, false);
-            return box.ShowDialog();
+            DialogResult result = box.ShowDialog();
+            box.Dispose();
+            return result;
         }
 
         public static DialogResult Show(string text_, string caption_, MessageBoxButtons buttons_)
@@ -269,7 +275,9 @@ namespace QuadeVik
             box.stMessage.Text = text_;
             box.Text = caption_;
             box.SetButtons(buttons_, false);
-            return box.ShowDialog();
+            DialogResult result = box.ShowDialog();
+            box.Dispose();
+            return result;
         }
 
         /// <summary>
@@ -284,6 +292,7 @@ namespace QuadeVik
             box.SetButtons(buttons_, noLongerShow_);
             DialogResult result = box.ShowDialog();
             noLongerShow_ = box.cbNoLongerShow.Checked;
+            box.Dispose();
             return result;
         }
 
@@ -294,7 +303,9 @@ namespace QuadeVik
             box.Text = caption_;
             box.SetButtons(buttons_, false);
             box.SetIcon(icon_);
-            return box.ShowDialog();
+            DialogResult result = box.ShowDialog();
+            box.Dispose();
+            return result;
         }
 
         public static DialogResult Show(string text_, string caption_, 
@@ -307,16 +318,18 @@ namespace QuadeVik
             box.SetIcon(icon_);
             DialogResult result = box.ShowDialog();
             noLongerShow_ = box.cbNoLongerShow.Checked;
+            box.Dispose();
             return result;
         }
 
         #region Event Handlers
         /// <summary>
-        /// Layout waits until activation, after Show has set the text, buttons and icon, so the
-        /// measurements reflect them.
+        /// Layout waits until the first activation, after Show has set the text, buttons and icon,
+        /// so the measurements reflect them. Run again, it would start from the size it set.
         /// </summary>
         private void MDMessageBox_Activated(object sender, EventArgs e)
         {
+            this.Activated -= new EventHandler(this.MDMessageBox_Activated);
             LayoutForm();
         }
 

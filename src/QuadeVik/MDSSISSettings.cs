@@ -526,7 +526,7 @@ namespace QuadeVik
             return Regex.Replace(
                 match_.Value,
                 "(?<1>;|^)(?<2>User Id=)(?<3>.*?)(?<4>;|$)",
-                "${1}${2}" + MDEncryption.DecryptString(match_.Groups[3].Value) + "${4}",
+                "${1}${2}" + MDEncryption.DecryptString(match_.Groups[3].Value).Replace("$", "$$") + "${4}",
                 RegexOptions.IgnoreCase);
         }
         // ----------------------------------------------------------------------------------------
@@ -536,7 +536,7 @@ namespace QuadeVik
             return Regex.Replace(
                 match_.Value,
                 "(?<1>;|^)(?<2>Password=)(?<3>.*?)(?<4>;|$)",
-                "${1}${2}" + MDEncryption.DecryptString(match_.Groups[3].Value) + "${4}",
+                "${1}${2}" + MDEncryption.DecryptString(match_.Groups[3].Value).Replace("$", "$$") + "${4}",
                 RegexOptions.IgnoreCase);
         }
         // ----------------------------------------------------------------------------------------
@@ -888,6 +888,7 @@ namespace QuadeVik
             }
             catch
             {
+                return false;
             }
 
             return true;

@@ -41,6 +41,7 @@ namespace QuadeVik
                 // to the second at the bottom.
                 backgroundBrush = new LinearGradientBrush(rect, GradientColor1, GradientColor2, GradientAngle);
                 paintEvent_.Graphics.FillRectangle(backgroundBrush, rect);
+                backgroundBrush.Dispose();
             }
 
             return;
@@ -53,6 +54,7 @@ namespace QuadeVik
                 LinearGradientBrush backgroundBrush;
                 backgroundBrush = new LinearGradientBrush(rect, GradientColor1, GradientColor2, GradientAngle);
                 paintEvent_.Graphics.FillRectangle(backgroundBrush, rect);
+                backgroundBrush.Dispose();
             }
 
             return;

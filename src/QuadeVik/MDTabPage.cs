@@ -34,6 +34,7 @@ namespace QuadeVik
             Rectangle rect = new Rectangle(0, 0, this.Width, this.Height);
             LinearGradientBrush backgroundBrush = new LinearGradientBrush(rect, GradientColor1, GradientColor2, GradientAngle);
             paintEvent_.Graphics.FillRectangle(backgroundBrush, rect);
+            backgroundBrush.Dispose();
 
             return;
         }

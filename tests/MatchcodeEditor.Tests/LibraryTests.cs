@@ -157,6 +157,12 @@ namespace MatchcodeEditor.Tests
                 form.ShowBalloon(form.Box, "Title", "Text");
                 Ui.Raise(form.Box, "OnMouseLeave", EventArgs.Empty);
                 Assert.Null(form.CurrentBalloon);
+
+                TextBox other = new TextBox();
+                form.Controls.Add(other);
+                form.ShowBalloon(other, "Title", "Text");
+                other.Left += 10;
+                Assert.Null(form.CurrentBalloon);
             }
         }
 
@@ -207,6 +213,7 @@ namespace MatchcodeEditor.Tests
             Assert.DoesNotContain("=SA;", stored);
             Assert.StartsWith("SERVER=DB;USER ID=", stored);
             Assert.Equal(CONNECTION, Settings.Load(saved).DSNSources[0].ConnectionString);
+            Assert.Equal("User Id=a$1;Password=$$b$2", MDSSISSettings.DecryptUserAndPassword(MDSSISSettings.EncryptUserAndPassword("User Id=a$1;Password=$$b$2")));
 
             settings.RemoveDSNSource(0);
             Assert.Equal("Server=db2", settings.DSNSources.Single().ConnectionString);
