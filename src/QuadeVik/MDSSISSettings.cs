@@ -548,7 +548,7 @@ namespace QuadeVik
             // the index lines up with the array the menu was built from.
             for (int i = 0; i < parentMenuItem_.DropDownItems.Count; i++)
             {
-                if (sender_ == (object)parentMenuItem_.DropDownItems[i])
+                if (sender_ == parentMenuItem_.DropDownItems[i])
                 {
                     return i;
                 }
@@ -898,7 +898,7 @@ namespace QuadeVik
         protected bool LoadRegularExpressions(XmlElement section_)
         {
             string var1, var2, name;
-            RegularExpression.eType text;
+            RegularExpression.eType type;
             try
             {
                 XmlElement element = (XmlElement)section_.GetElementsByTagName("GlobalSettings")[0];
@@ -919,8 +919,8 @@ namespace QuadeVik
                     name = GetXmlProperty((XmlElement)elements[i], "Name", "");
                     // An unknown or missing type name falls back to Expression, so the rule then
                     // reads Search and Replace.
-                    text = (RegularExpression.eType)GetXmlProperty((XmlElement)elements[i], "Type", typeof(RegularExpression.eType), (int)RegularExpression.eType.Expression);
-                    if (text == RegularExpression.eType.Table)
+                    type = (RegularExpression.eType)GetXmlProperty((XmlElement)elements[i], "Type", typeof(RegularExpression.eType), (int)RegularExpression.eType.Expression);
+                    if (type == RegularExpression.eType.Table)
                     {
                         var1 = DecryptUserAndPassword(GetXmlProperty((XmlElement)elements[i], "Connection", ""));
                         var2 = GetXmlProperty((XmlElement)elements[i], "Table", "");
@@ -931,7 +931,7 @@ namespace QuadeVik
                         var2 = GetXmlProperty((XmlElement)elements[i], "Replace", "");
                     }
 
-                    RegularExpressions[i] = new RegularExpression(name, text, var1, var2);
+                    RegularExpressions[i] = new RegularExpression(name, type, var1, var2);
                 }
             }
             catch
@@ -1027,15 +1027,13 @@ namespace QuadeVik
         // ----------------------------------------------------------------------------------------
         public static String GetTempFileName(String path_, String prefix_)
         {
-            String tempFile;
             // 260 matches MAX_PATH, the buffer size GetTempFileName expects; with unique_ 0 the
             // system creates the file as well as naming it. The return code is not checked, so on
             // failure the result can be empty.
             StringBuilder fileName = new StringBuilder(260);
-            uint result = GetTempFileName(path_, prefix_, 0, fileName);
-            tempFile = fileName.ToString();
+            GetTempFileName(path_, prefix_, 0, fileName);
 
-            return tempFile;
+            return fileName.ToString();
         }
     }
 }

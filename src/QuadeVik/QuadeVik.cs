@@ -13,7 +13,7 @@ namespace QuadeVik
             try
             {
                 // this would be the input, plaintext
-                byte[] key = Encoding.UTF8.GetBytes(text_);
+                byte[] input = Encoding.UTF8.GetBytes(text_);
 
                 //Act as interface to Encryption Algorithm.
                 //Create(): Method returns an instance of an encryption algorithm .
@@ -22,7 +22,7 @@ namespace QuadeVik
 
                 System.IO.MemoryStream ms = new System.IO.MemoryStream();
                 System.Security.Cryptography.CryptoStream cs = new System.Security.Cryptography.CryptoStream(ms, sa.CreateEncryptor(Encoding.ASCII.GetBytes(KEY), Encoding.ASCII.GetBytes(RGBIV)), System.Security.Cryptography.CryptoStreamMode.Write);
-                cs.Write(key, 0, key.Length);
+                cs.Write(input, 0, input.Length);
                 cs.Close();
                 return Convert.ToBase64String(ms.ToArray());
             }
@@ -37,11 +37,11 @@ namespace QuadeVik
             try
             {
                 // this would be the input, ciphertext
-                byte[] key = Convert.FromBase64String(text_);
+                byte[] input = Convert.FromBase64String(text_);
                 System.IO.MemoryStream ms = new System.IO.MemoryStream();
                 System.Security.Cryptography.SymmetricAlgorithm sa = System.Security.Cryptography.SymmetricAlgorithm.Create();
                 System.Security.Cryptography.CryptoStream cs = new System.Security.Cryptography.CryptoStream(ms, sa.CreateDecryptor(Encoding.ASCII.GetBytes(KEY), Encoding.ASCII.GetBytes(RGBIV)), System.Security.Cryptography.CryptoStreamMode.Write);
-                cs.Write(key, 0, key.Length);
+                cs.Write(input, 0, input.Length);
                 cs.Close();
                 return Encoding.UTF8.GetString(ms.ToArray());
             }
