@@ -119,19 +119,19 @@ namespace QuadeVik
 
             if (MessageBoxIcon.Asterisk == icon_)
             { pbIcon.Image = SystemIcons.Asterisk.ToBitmap(); }
-            else if (MessageBoxIcon.Hand == icon_)
+            else if (MessageBoxIcon.Error == icon_)
             { pbIcon.Image = SystemIcons.Error.ToBitmap(); }
             else if (MessageBoxIcon.Exclamation == icon_)
             { pbIcon.Image = SystemIcons.Exclamation.ToBitmap(); }
             else if (MessageBoxIcon.Hand == icon_)
             { pbIcon.Image = SystemIcons.Hand.ToBitmap(); }
-            else if (MessageBoxIcon.Asterisk == icon_)
+            else if (MessageBoxIcon.Information == icon_)
             { pbIcon.Image = SystemIcons.Information.ToBitmap(); }
             else if (MessageBoxIcon.Question == icon_)
             { pbIcon.Image = SystemIcons.Question.ToBitmap(); }
             else if (MessageBoxIcon.Hand == icon_)
             { pbIcon.Image = SystemIcons.Shield.ToBitmap(); }
-            else if (MessageBoxIcon.Exclamation == icon_)
+            else if (MessageBoxIcon.Warning == icon_)
             { pbIcon.Image = SystemIcons.Warning.ToBitmap(); }
         }
 
