@@ -28,9 +28,9 @@ namespace ZensaNo
             MatchcodeName = name_;
             InitializeComponent();
 
-            this.Text = String.Format("{0} Name", "Matchcode");
+            this.Text = String.Format("{0} Name", MatchcodeEditorForm.MATCHCODE);
             if (mode_ == eNameMode.NewMatchcode || mode_ == eNameMode.CopyMatchcode) {
-                stName.Text = String.Format("Name of new {0}:", "Matchcode");
+                stName.Text = String.Format("Name of new {0}:", MatchcodeEditorForm.MATCHCODE);
             }
             else {
                 stName.Text = String.Format("Rename \"{0}\" to:", name_);
@@ -72,7 +72,7 @@ namespace ZensaNo
             // A blank or whitespace-only name is rejected. Returning without setting DialogResult
             // keeps the dialog open.
             if (edName.Text.Trim() == "") {
-                MDMessageBox.Show(String.Format("{0} Name cannot be empty.", "Matchcode"), String.Format("{0} Name not Specified", "Matchcode"),
+                MDMessageBox.Show(String.Format("{0} Name cannot be empty.", MatchcodeEditorForm.MATCHCODE), String.Format("{0} Name not Specified", MatchcodeEditorForm.MATCHCODE),
                                   MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -80,8 +80,8 @@ namespace ZensaNo
             // existing "ABC". Any name in the list counts, including the one passed in.
             for (int i = 0; i < ExistingNames.Count; ++i) {
                 if (String.Compare(edName.Text.Trim(), ExistingNames[i], true) == 0) {
-                    MDMessageBox.Show(String.Format("\"{0}\" already exists as a {1} name.", edName.Text.Trim(), "Matchcode"),
-                                      String.Format("Duplicate {0} Name", "Matchcode"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MDMessageBox.Show(String.Format("\"{0}\" already exists as a {1} name.", edName.Text.Trim(), MatchcodeEditorForm.MATCHCODE),
+                                      String.Format("Duplicate {0} Name", MatchcodeEditorForm.MATCHCODE), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
             }

@@ -144,7 +144,7 @@ namespace ZensaNo
 
         private void InitializeControls()
         {
-            Text = string.Format("{0} Swap Pairs", "Matchcode");
+            Text = string.Format("{0} Swap Pairs", MatchcodeEditorForm.MATCHCODE);
             Component1 = new[]
             {
                 cbComponent1A, cbComponent1B, cbComponent1C,
@@ -170,9 +170,9 @@ namespace ZensaNo
 
             // Defaults for a pair with no bits: "[No Swapping]" in Component1 and no selection
             // (-1) in Component2.
-            int[] cbIndex = new int[8];
-            int[] cb2Index = new int[8];
-            bool[] bBoth = new bool[8];
+            int[] cbIndex = new int[Component1.Length];
+            int[] cb2Index = new int[Component1.Length];
+            bool[] bBoth = new bool[Component1.Length];
 
             for (int i = 0; i < Component1.Length; i++)
             {
