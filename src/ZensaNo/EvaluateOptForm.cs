@@ -14,10 +14,10 @@ namespace ZensaNo
         public EvaluateOptForm(List<string> compListStatus)
         {
             InitializeComponent();
-            EvaluateMachcode(compListStatus);
+            EvaluateMatchcode(compListStatus);
         }
 
-        private void EvaluateMachcode(List<string> compListStatus)
+        private void EvaluateMatchcode(List<string> compListStatus)
         {
             // Conditions needed for good optimized matchcode
             eEvalStatus status = eEvalStatus.AllGood;
@@ -31,7 +31,7 @@ namespace ZensaNo
             // If the matchcode is optimized, the first component must pass 
             // all the requirements needed- otherwise it is a bad matchcode
             string[] issue1 = new string[] {"First component used in all set columns.", "First component fuzzy properties is not set to non-exact.", "First component is not a part of a swap pair.", "First component does not use one/blank setting.", "First component is not specified as an Advanced type."};
-            // If not optimixed, almost every component must satisfy conditions.
+            // If not optimized, almost every component must satisfy conditions.
             string[] issue2 = new string[] {"First component has all the qualities needed to be optimized.", "No components' fuzzy properties is set to non-exact.", "No component is a part of a swap pair.", "No component uses one/blank setting.", "No component is specified as an Advanced type."};
 
             // Determines the resulting status of the matchcode, and evaluates the components

@@ -1421,19 +1421,19 @@ namespace ZensaNo
             dgMatchcode.MouseDown += new MouseEventHandler(dgMatchcode_MouseDown);
             dgMatchcode.MouseMove += new MouseEventHandler(dgMatchcode_MouseMove);
             //
-            //	dgDataType
+            //	dcDataType
             //
             dcDataType.HeaderText = "Data Type";
             dcDataType.Name = "dcDataType";
             dcDataType.Width = 130;
             //
-            //	dgLabel
+            //	dcLabel
             //
             dcLabel.HeaderText = "Label";
             dcLabel.Name = "dcLabel";
             dcLabel.SortMode = DataGridViewColumnSortMode.NotSortable;
             //
-            //	dgSize
+            //	dcSize
             //
             dcSize.HeaderText = "Size";
             dcSize.Name = "dcSize";
@@ -1441,7 +1441,7 @@ namespace ZensaNo
             dcSize.SortMode = DataGridViewColumnSortMode.NotSortable;
             dcSize.Width = 40;
             //
-            //	dgStart
+            //	dcStart
             //
             dcStart.HeaderText = "Start";
             dcStart.Name = "dcStart";
@@ -1449,7 +1449,7 @@ namespace ZensaNo
             dcStart.SortMode = DataGridViewColumnSortMode.NotSortable;
             dcStart.Width = 80;
             //
-            //	dgcFuzzy
+            //	dcFuzzy
             //
             dcFuzzy.HeaderText = "Fuzzy";
             dcFuzzy.Name = "dcFuzzy";
@@ -1463,7 +1463,7 @@ namespace ZensaNo
             dcDistance.SortMode = DataGridViewColumnSortMode.NotSortable;
             dcDistance.Width = 50;
             //
-            //	dgShortEmpty
+            //	dcShortEmpty
             //
             dcShortEmpty.HeaderText = "Short/Empty";
             dcShortEmpty.Name = "dcShortEmpty";
